@@ -1,0 +1,55 @@
+internal sealed class _SmallBasicProgram {
+    private static Microsoft.SmallBasic.Library.Primitive prevMx;
+    private static Microsoft.SmallBasic.Library.Primitive prevMy;
+    private static Microsoft.SmallBasic.Library.Primitive prevDownMx;
+    private static Microsoft.SmallBasic.Library.Primitive prevDownMy;
+    internal static void _Main() {
+        Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
+        Microsoft.SmallBasic.Library.GraphicsWindow.MouseMove += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnMouseMove);
+        Microsoft.SmallBasic.Library.GraphicsWindow.MouseDown += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnMouseDown);
+        Microsoft.SmallBasic.Library.GraphicsWindow.KeyDown += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnKeyDown);
+        Microsoft.SmallBasic.Library.GraphicsWindow.KeyUp += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnKeyUp);
+        Microsoft.SmallBasic.Library.GraphicsWindow.MouseUp += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnMouseUp);
+        Microsoft.SmallBasic.Library.GraphicsWindow.Title = (Microsoft.SmallBasic.Library.Primitive)"Try holding down a mouse button and a keyboard key!";
+        Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
+        Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
+    }
+    internal static void sub_OnKeyDown() {
+        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = Microsoft.SmallBasic.Library.GraphicsWindow.GetRandomColor();
+    }
+    internal static void sub_OnKeyUp() {
+        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = (Microsoft.SmallBasic.Library.Primitive)"Cyan";
+    }
+    internal static void sub_OnMouseUp() {
+        // Clear removes the drawn shapes, and the background is then set to white.
+        Microsoft.SmallBasic.Library.GraphicsWindow.Clear();
+        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = (Microsoft.SmallBasic.Library.Primitive)"White";
+    }
+    /// <summary>
+    /// Pressing a button resets the anchor to the press point, so the first rectangle of a drag
+    /// starts there and not at the last point seen before the press.
+    /// </summary>
+    internal static void sub_OnMouseDown() {
+        prevDownMx = Microsoft.SmallBasic.Library.GraphicsWindow.MouseX;
+        prevDownMy = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
+    }
+    internal static void sub_OnMouseMove() {
+        prevMx = Microsoft.SmallBasic.Library.GraphicsWindow.MouseX;
+        prevMy = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
+        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Mouse.IsLeftButtonDown)) {
+            // A new random colour is picked on every move event, so each rectangle in a drag can
+            // differ.
+            Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Microsoft.SmallBasic.Library.GraphicsWindow.GetRandomColor();
+            Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = (Microsoft.SmallBasic.Library.Primitive)25d;
+            // DrawRectangle takes x, y, width and height, so the current pointer coordinates here
+            // set the rectangle's size.
+            Microsoft.SmallBasic.Library.GraphicsWindow.DrawRectangle(prevDownMx, prevDownMy, prevMx, prevMy);
+        }
+        // Every move, with or without a button held, makes the current point the anchor, so each
+        // rectangle starts where the pointer was at the previous move event.
+        prevDownMx = prevMx;
+        prevDownMy = prevMy;
+    }
+    public _SmallBasicProgram() {
+    }
+}
