@@ -10,7 +10,7 @@ internal sealed class _SmallBasicProgram {
         Microsoft.SmallBasic.Library.GraphicsWindow.KeyDown += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnKeyDown);
         Microsoft.SmallBasic.Library.GraphicsWindow.KeyUp += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnKeyUp);
         Microsoft.SmallBasic.Library.GraphicsWindow.MouseUp += new Microsoft.SmallBasic.Library.SmallBasicCallback(sub_OnMouseUp);
-        Microsoft.SmallBasic.Library.GraphicsWindow.Title = (Microsoft.SmallBasic.Library.Primitive)"Try holding down a mouse button and a keyboard key!";
+        Microsoft.SmallBasic.Library.GraphicsWindow.Title = "Try holding down a mouse button and a keyboard key!";
         Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
     }
@@ -18,12 +18,12 @@ internal sealed class _SmallBasicProgram {
         Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = Microsoft.SmallBasic.Library.GraphicsWindow.GetRandomColor();
     }
     internal static void sub_OnKeyUp() {
-        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = (Microsoft.SmallBasic.Library.Primitive)"Cyan";
+        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = "Cyan";
     }
     internal static void sub_OnMouseUp() {
         // Clear removes the drawn shapes, and the background is then set to white.
         Microsoft.SmallBasic.Library.GraphicsWindow.Clear();
-        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = (Microsoft.SmallBasic.Library.Primitive)"White";
+        Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = "White";
     }
     /// <summary>
     /// Pressing a button resets the anchor to the press point, so the first rectangle of a drag
@@ -40,7 +40,7 @@ internal sealed class _SmallBasicProgram {
             // A new random colour is picked on every move event, so each rectangle in a drag can
             // differ.
             Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Microsoft.SmallBasic.Library.GraphicsWindow.GetRandomColor();
-            Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = (Microsoft.SmallBasic.Library.Primitive)25d;
+            Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = 25;
             // DrawRectangle takes x, y, width and height, so the current pointer coordinates here
             // set the rectangle's size.
             Microsoft.SmallBasic.Library.GraphicsWindow.DrawRectangle(prevDownMx, prevDownMy, prevMx, prevMy);
