@@ -1,6 +1,6 @@
 internal sealed class _SmallBasicProgram {
-    private static Microsoft.SmallBasic.Library.Primitive prevMx;
-    private static Microsoft.SmallBasic.Library.Primitive prevMy;
+    private static Microsoft.SmallBasic.Library.Primitive mx;
+    private static Microsoft.SmallBasic.Library.Primitive my;
     private static Microsoft.SmallBasic.Library.Primitive prevDownMx;
     private static Microsoft.SmallBasic.Library.Primitive prevDownMy;
     internal static void _Main() {
@@ -34,8 +34,8 @@ internal sealed class _SmallBasicProgram {
         prevDownMy = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
     }
     internal static void sub_OnMouseMove() {
-        prevMx = Microsoft.SmallBasic.Library.GraphicsWindow.MouseX;
-        prevMy = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
+        mx = Microsoft.SmallBasic.Library.GraphicsWindow.MouseX;
+        my = Microsoft.SmallBasic.Library.GraphicsWindow.MouseY;
         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Mouse.IsLeftButtonDown)) {
             // A new random colour is picked on every move event, so each rectangle in a drag can
             // differ.
@@ -43,12 +43,12 @@ internal sealed class _SmallBasicProgram {
             Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = 25;
             // DrawRectangle takes x, y, width and height, so the current pointer coordinates here
             // set the rectangle's size.
-            Microsoft.SmallBasic.Library.GraphicsWindow.DrawRectangle(prevDownMx, prevDownMy, prevMx, prevMy);
+            Microsoft.SmallBasic.Library.GraphicsWindow.DrawRectangle(prevDownMx, prevDownMy, mx, my);
         }
         // Every move, with or without a button held, makes the current point the anchor, so each
         // rectangle starts where the pointer was at the previous move event.
-        prevDownMx = prevMx;
-        prevDownMy = prevMy;
+        prevDownMx = mx;
+        prevDownMy = my;
     }
     public _SmallBasicProgram() {
     }
